@@ -286,14 +286,14 @@ namespace UpdUUCS
             FileInfo fiCurr = new FileInfo(Path.Combine(UUCExePath.Text, "SkillLibrary.json"));
             FileInfo fiAfter = new FileInfo(workPath);
             // Only file sizes are compared, so a download with different content but the same
-            // length is reported as no update needed.
-            if (fiCurr.Length != fiAfter.Length)
+            // length is reported as no update needed. A library without the file gets the download.
+            if (!fiCurr.Exists || fiCurr.Length != fiAfter.Length)
             {
                 try
                 {
-                    // The current file is backed up before it is overwritten; if the backup fails,
-                    // the replacement is not attempted.
-                    fiCurr.CopyTo(Path.Combine(fiCurr.Directory.FullName, $"SkillLibrary_{DateTime.Now:yyyyMMddHHmmss}.Json"));
+                    // The current file, if any, is backed up before it is overwritten; if the
+                    // backup fails, the replacement is not attempted.
+                    if (fiCurr.Exists) { fiCurr.CopyTo(Path.Combine(fiCurr.Directory.FullName, $"SkillLibrary_{DateTime.Now:yyyyMMddHHmmss}.Json")); }
                 }
                 catch
                 {

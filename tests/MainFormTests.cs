@@ -150,11 +150,15 @@ namespace UpdUUCS.Tests
         [InlineData("{\"Skill\":[\"new\",\"more\"]}", "MsgUUCSkillLibraryUpdateComplete")]
         [InlineData("{\"Skill\":[\"new\"]}", "MsgUUCSkillLibraryUpdateNotRequired")]
         [InlineData(null, "MsgUUCSkillLibraryGitNotFound")]
-        public void SkillLibrary_ReplacedOnlyWhenTheDownloadDiffersInSize(string served, string message)
+        [InlineData("{\"Skill\":[\"new\"]}", "MsgUUCSkillLibraryUpdateComplete", false)]
+        public void SkillLibrary_ReplacedOnlyWhenTheDownloadDiffersInSize(string served, string message, bool present = true)
         {
             const string old = "{\"Skill\":[\"old\"]}";
             string skillFile = Path.Combine(lib, "SkillLibrary.json");
-            File.WriteAllText(skillFile, old);
+            if (present)
+            {
+                File.WriteAllText(skillFile, old);
+            }
             Open(Setting("OriginSource"));
             var source = new Uri(Setting("CustomSkillLib"));
             var server = new HttpListener();
@@ -186,7 +190,7 @@ namespace UpdUUCS.Tests
             bool replaced = message == "MsgUUCSkillLibraryUpdateComplete";
             Assert.Equal(replaced ? served : old, File.ReadAllText(skillFile));
             string[] backups = Directory.GetFiles(lib, "SkillLibrary_*.Json");
-            Assert.Equal(replaced ? new[] { old } : new string[0], backups.Select(File.ReadAllText));
+            Assert.Equal(replaced && present ? new[] { old } : new string[0], backups.Select(File.ReadAllText));
         }
     }
 }
