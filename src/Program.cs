@@ -14,7 +14,7 @@ namespace UpdUUCS
             // Visual styles must be enabled before any window is created for them to apply.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new UpdUUCS.MainForm());
+            Application.Run(new MainForm());
         }
     }
 }
